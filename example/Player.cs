@@ -80,6 +80,7 @@ public static class Player {
 		g.t2 = Label ("t2");
 		g.soudFail = Clip ("fail");
 		o.AddComponent<MenuO> ().soudPass = Clip ("pass");
+		o.AddComponent<Share> ().buttonShare = new GameObject ("buttonShare").AddComponent<Image> ();
 	}
 
 	static GameObject[] Layouts (string name, int count) {

@@ -1,10 +1,15 @@
 using System;
+using System.Collections;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 // One class: the scripts keep state in statics, so the tests run in turn.
 public class GameTests {
+	const string Send = "setAction android.content.Intent.ACTION_SEND";
+	const string Extra = "putExtra android.content.Intent.EXTRA_";
+
 	static void Begin (string scene) {
 		Application.LoadLevel (scene);
 		Player.Load ();
@@ -135,5 +140,44 @@ public class GameTests {
 		Player.Run ("1");
 		Assert.Equal ("0", Label ("txtDiem"));
 		Assert.NotNull (Get ("ball"));
+	}
+
+	[Fact]
+	public void ButtonShareSharesTheScreenshotAsPngOnceAtATime () {
+		Begin ("Gameover");
+		Image button = Get ("buttonShare").GetComponent<Image> ();
+		IEnumerator sharing = Get ("gameover").GetComponent<Share> ().ShareScreenshot ();
+		sharing.MoveNext ();
+		Player.Run ("ButtonShare");
+		Assert.False (button.enabled);
+		sharing.MoveNext ();
+		Assert.True (button.enabled);
+		Player.Run ("ButtonShare");
+		string[] calls = AndroidJavaObject.lastStarted.calls.ToArray ();
+		Assert.Equal (new[] {
+			Send,
+			"setType image/*",
+			Extra + "SUBJECT Media Sharing ",
+			Extra + "TITLE Media Sharing ",
+			Extra + "TEXT Media Sharing Android Demo"
+		}, calls[0..5]);
+		string path = calls[5].Replace (Extra + "STREAM file://", "");
+		Assert.Matches ("^" + Application.persistentDataPath + @"/img\d{4}-\d\d-\d\d-\d{6}\.png$", path);
+		byte[] png = File.ReadAllBytes (path);
+		File.Delete (path);
+		Assert.Equal (new byte[] { 137, 80, 78, 71 }, png[0..4]);
+		Assert.Equal (new byte[] { 0, 0, 2, 208, 0, 0, 5, 0 }, png[16..24]); // 720 x 1280, Screen's size
+	}
+
+	[Fact]
+	public void ShareTextSharesTheStoreLink () {
+		Begin ("Gameover");
+		Player.Run ("shareText");
+		Assert.Equal (new[] {
+			Send,
+			"setType text/plain",
+			Extra + "SUBJECT Game GOALBALL",
+			Extra + "TEXT https://play.google.com/store/apps/details?id=com.valrelix"
+		}, AndroidJavaObject.lastStarted.calls);
 	}
 }
