@@ -44,7 +44,7 @@ public class Share : MonoBehaviour {
 		byte[] dataToSave = screenTexture.EncodeToPNG();
 
 		// save our test image  Application.persistentDataPath
-		String path = Application.persistentDataPath+"/img"+DateTime.Now.ToString("yyyy-MM-dd-HHmmss")+".png";;
+		String path = Application.persistentDataPath+"/img"+DateTime.Now.ToString("yyyy-MM-dd-HHmmss")+".png";
 		File.WriteAllBytes(path, dataToSave);
 
 		// Intent : Android object
@@ -58,7 +58,6 @@ public class Share : MonoBehaviour {
 		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"), "Media Sharing Android Demo");
 
 		AndroidJavaClass uriClass = new AndroidJavaClass ("android.net.Uri");
-		AndroidJavaClass fileClass = new AndroidJavaClass ("java.io.File");
 
 		AndroidJavaObject fileObject = new AndroidJavaObject ("java.io.File",path);
 		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject> ("fromFile", fileObject);
