@@ -27,13 +27,13 @@ public class imped : MonoBehaviour {
 		maxMove = transform.position.x + lengthMove;
 		minMove = pos - (lengthMove*2);
 		
-		float speed1 =1.5f;
-		float f = Random.Range (-speed1,speed1);
-		int g = Random.Range (0,100);
-		if (g % 3 ==1) {
-			f= -f;
+		float maxSpeed =1.5f;
+		float newSpeed = Random.Range (-maxSpeed,maxSpeed);
+		int roll = Random.Range (0,100);
+		if (roll % 3 ==1) {
+			newSpeed= -newSpeed;
 		}
-		setSpeed (f);
+		setSpeed (newSpeed);
 
 		
 	}
