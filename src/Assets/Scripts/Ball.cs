@@ -124,13 +124,13 @@ void Update () {
 
 	}
 
-	private void Move(int p){
-		if (p == 0) {
+	private void Move(int direction){
+		if (direction == 0) {
 
 			rigidBody2D.AddForce (-movingForce);
 			gameObject.transform.Translate (-speed * Time.deltaTime);
 
-		} else if (p == 1) {
+		} else if (direction == 1) {
 
 
 			rigidBody2D.AddForce (movingForce);
